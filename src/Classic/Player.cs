@@ -1,0 +1,149 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Classic
+{
+    /// <summary>
+    /// Classic-mode ball. It keeps the score, turns an obstacle hit into game over and respawns a
+    /// star each time one is collected.
+    /// </summary>
+    public class Player : MonoBehaviour
+    {
+        //instance of Player class
+        public static Player Instance { get; set; }
+
+        //stores data from star prefab
+        public GameObject starPrefab;
+
+        //data for score text
+        public int score;
+        public GameObject scoreText;
+
+        //data for game over
+        public GameObject gameOverScore;
+        public GameObject gameOverBestScore;
+        public GameObject gameOverPanel;
+
+        /// <summary>
+        /// Not read or written anywhere in this class.
+        /// </summary>
+        Vector3 posForNewStar;
+
+        //tracks userRank Text for player's name and score
+        public GameObject userRank;
+
+        // Start is called before the first frame update
+        void Start()
+        {
+            //get the instance of the player class
+            Instance = this;
+            //intial call to set score text
+            scoreText.GetComponent<Text>().text = score.ToString();
+
+            // Seeds the best score with 0 on first run, so later reads of this key start from a
+            // stored value.
+            if (PlayerPrefs.HasKey("ClassicBestScore"))
+            {
+            }
+            else
+            {
+                //set playerpref if condition satisifes
+                PlayerPrefs.SetInt("ClassicBestScore", 0);
+            }
+
+
+        }
+
+        // Update is called once per frame
+        void Update()
+        {
+        }
+
+        //for collision detection
+        void OnCollisionEnter2D(Collision2D col)
+        {
+            //if collided with wall
+            if (col.gameObject.tag == "Wall")
+            {
+                // Hitting a wall does nothing here. The ball stays in bounds because
+                // InputController clamps its position.
+                Debug.Log("Collided with wall");
+            }
+            //if collided with obstacle
+            else if (col.gameObject.tag == "Obstacle")
+            {
+                //stor,gameBackground sound
+                SoundManager.Instance.gameBackgroundSound_Pause();
+
+                //store endgame music
+                SoundManager.Instance.gameEndSound();
+
+                //users leaderboard score is increased here
+                GPServices.Instance.sendScore(score, "YOUR_CLASSIC_LEADERBOARD_ID");
+
+                // The order matters here. The score goes to the leaderboard and the best score is
+                // saved before time is frozen.
+                Debug.Log("Collided with Obstacle");
+
+                //set Game Over screen
+                gameOverScreen(true);
+
+                //show the banner add
+                AdManager.Instance.ShowBanner();
+
+                //pause game
+                Time.timeScale = 0;
+                // Time.timeScale = 0 stops physics, but it does not stop Update. Touch must also
+                // be switched off, or the ball could still be dragged while the game is over.
+                InputController.Instance.canDetectTouch = false;
+
+            }
+            //if collided with star
+            else if (col.gameObject.tag == "Star")
+            {
+                // Each collected star is replaced by exactly one new star, so the board always
+                // holds the same number of stars.
+                Debug.Log("Collided with Star");
+
+                //store star sound
+                SoundManager.Instance.gameStarSound();
+
+                //increase score
+                score = score + 1;
+
+                //update the score text
+                scoreText.GetComponent<Text>().text = score.ToString();
+
+                //destroy the collided star
+                Destroy(col.gameObject);
+
+                //instantiate a new star at a random position
+                Instantiate(starPrefab, InputController.Instance.randomPosition(), Quaternion.identity, transform.parent);
+
+            }
+        }
+
+        //this is called when game is over, also to bring up the game over screen
+        public void gameOverScreen(bool val)
+        {
+            //update the score
+            gameOverScore.GetComponent<Text>().text = score.ToString();
+
+            // A strict greater-than means a tie never rewrites the stored best. For example, with
+            // a best of 7, a score of 7 leaves it at 7 and a score of 8 stores 8.
+            if (score > (PlayerPrefs.GetInt("ClassicBestScore")))
+            {
+                //change best score in memory
+                PlayerPrefs.SetInt("ClassicBestScore", score);
+            }
+
+            //just to display best score on game over texts
+            gameOverBestScore.GetComponent<Text>().text = "BEST : " + (PlayerPrefs.GetInt("ClassicBestScore")).ToString();
+
+            //set the game over panel
+            gameOverPanel.SetActive(val);
+        }
+
+       
+    }
+}

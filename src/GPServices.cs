@@ -1,0 +1,444 @@
+using Classic;
+using GooglePlayGames;
+using Timer;
+using UnityEngine;
+
+/// <summary>
+/// Tracks live scores from the active mode each frame and unlocks milestone achievements once the
+/// reports succeed.
+/// </summary>
+public class GPServices : MonoBehaviour
+{
+	private bool achClassic5;
+
+	private bool achClassic10;
+
+	private bool achClassic15;
+
+	private bool achClassic25;
+
+	private bool achClassic50;
+
+	private bool achClassic75;
+
+	private bool achClassic110;
+
+	private bool achTimer20;
+
+	private bool achTimer30;
+
+	private bool achTimer45;
+
+	private bool achTimer60;
+
+	private bool achHard15;
+
+	private bool achHard25;
+
+	private bool achHard35;
+
+	private bool achHard50;
+
+	private bool achExpert15;
+
+	private bool achExpert25;
+
+	private bool achExpert35;
+
+	private bool achExpert50;
+
+	private int bestClassicPoint;
+
+	private float bestTimerSec;
+
+	private int bestEvilPoint;
+
+	private int bestExpertPoint;
+
+	public int currentRank;
+
+	public string currentScene;
+
+	public static GPServices Instance { get; private set; }
+
+	private void Awake()
+	{
+		// Sign-in is opted into by default the first time the game runs.
+		if (!PlayerPrefs.HasKey("GPLoginChoice"))
+		{
+			PlayerPrefs.SetString("GPLoginChoice", "true");
+		}
+	}
+
+	private void Start()
+	{
+		// Same single-instance rule as AdManager: the first copy to run Start survives scene loads
+		// and later copies remove themselves.
+		if (Instance)
+		{
+			UnityEngine.Object.DestroyImmediate(base.gameObject);
+			return;
+		}
+		Instance = this;
+		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		PlayGamesPlatform.Activate();
+		if (PlayerPrefs.GetString("GPLoginChoice").Equals("true"))
+		{
+			PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+			{
+			});
+		}
+	}
+
+	public void login()
+	{
+		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+		{
+		});
+		// The choice is saved even if authentication later fails, so the next launch tries again.
+		PlayerPrefs.SetString("GPLoginChoice", "true");
+		PlayerPrefs.Save();
+		Debug.Log("login");
+	}
+
+	public void logout()
+	{
+		PlayGamesPlatform.Instance.SignOut();
+		PlayerPrefs.SetString("GPLoginChoice", "false");
+		PlayerPrefs.Save();
+		Debug.Log("logout");
+	}
+
+	public void showLeaderBoard()
+	{
+		if (PlayGamesPlatform.Instance.localUser.authenticated)
+		{
+			PlayGamesPlatform.Instance.ShowLeaderboardUI();
+			return;
+		}
+		// When not signed in, this signs in first and then calls itself again, which opens the
+		// board because authenticated is now true.
+		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+		{
+			if (success)
+			{
+				PlayerPrefs.SetString("GPLoginChoice", "true");
+				showLeaderBoard();
+			}
+		});
+	}
+
+	public void showAchievement()
+	{
+		if (PlayGamesPlatform.Instance.localUser.authenticated)
+		{
+			PlayGamesPlatform.Instance.ShowAchievementsUI();
+			return;
+		}
+		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+		{
+			if (success)
+			{
+				PlayerPrefs.SetString("GPLoginChoice", "true");
+				showAchievement();
+			}
+		});
+	}
+
+	public void sendScore(int score, string leaderboardName)
+	{
+		Social.ReportScore(score, leaderboardName, delegate(bool success)
+		{
+		});
+	}
+
+	private void Update()
+	{
+		// currentScene must be set from outside; the matching mode's singleton has to exist while
+		// that scene is active.
+		if (currentScene.Equals("Classic"))
+		{
+			// Despite the best- names, these hold the current run's value and are overwritten each
+			// frame, not compared with earlier runs.
+			bestClassicPoint = Player.Instance.score;
+		}
+		if (currentScene.Equals("Timer"))
+		{
+			// Survival time is the elapsed seconds, e.g. initialTime 60 and countDownTime 15 give
+			// 45.
+			bestTimerSec = ObstacleManager.Instance.initialTime - ObstacleManager.Instance.countDownTime;
+		}
+		if (currentScene.Equals("Evil"))
+		{
+			bestEvilPoint = Evil.Player.Instance.score;
+		}
+		if (currentScene.Equals("Expert"))
+		{
+			bestExpertPoint = Expert.Player.Instance.score;
+		}
+		// Flags turn true only in the callback, so until it arrives the same achievement is
+		// reported again every frame.
+		if (bestClassicPoint >= 5 && !achClassic5)
+		{
+			// Progress 100.0 unlocks the achievement outright rather than partly.
+			Social.ReportProgress("ACHIEVEMENT_CLASSIC_5_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achClassic5 = true;
+				}
+			});
+		}
+		if (bestClassicPoint >= 10 && !achClassic10)
+		{
+			Social.ReportProgress("ACHIEVEMENT_CLASSIC_10_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achClassic10 = true;
+				}
+			});
+		}
+		if (bestClassicPoint >= 15 && !achClassic15)
+		{
+			Social.ReportProgress("ACHIEVEMENT_CLASSIC_15_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achClassic15 = true;
+				}
+			});
+		}
+		if (bestClassicPoint >= 25 && !achClassic25)
+		{
+			Social.ReportProgress("ACHIEVEMENT_CLASSIC_25_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achClassic25 = true;
+				}
+			});
+		}
+		if (bestClassicPoint >= 50 && !achClassic50)
+		{
+			Social.ReportProgress("ACHIEVEMENT_CLASSIC_50_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achClassic50 = true;
+				}
+			});
+		}
+		if (bestClassicPoint >= 75 && !achClassic75)
+		{
+			Social.ReportProgress("ACHIEVEMENT_CLASSIC_75_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achClassic75 = true;
+				}
+			});
+		}
+		if (bestClassicPoint >= 110 && !achClassic110)
+		{
+			Social.ReportProgress("ACHIEVEMENT_CLASSIC_110_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achClassic110 = true;
+				}
+			});
+		}
+		if (bestTimerSec >= 20f && !achTimer20)
+		{
+			Social.ReportProgress("ACHIEVEMENT_TIMER_20_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achTimer20 = true;
+				}
+			});
+		}
+		if (bestTimerSec >= 30f && !achTimer30)
+		{
+			Social.ReportProgress("ACHIEVEMENT_TIMER_30_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achTimer30 = true;
+				}
+			});
+		}
+		if (bestTimerSec >= 45f && !achTimer45)
+		{
+			Social.ReportProgress("ACHIEVEMENT_TIMER_45_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achTimer45 = true;
+				}
+			});
+		}
+		// The 60 achievement fires at 59 seconds, likely because a countdown from 60 may never
+		// show a full 60 elapsed.
+		if (bestTimerSec >= 59f && !achTimer60)
+		{
+			Social.ReportProgress("ACHIEVEMENT_TIMER_60_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achTimer60 = true;
+				}
+			});
+		}
+		// The Evil mode's score feeds the HARD achievements and leaderboard.
+		if (bestEvilPoint >= 15 && !achHard15)
+		{
+			Social.ReportProgress("ACHIEVEMENT_HARD_15_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achHard15 = true;
+				}
+			});
+		}
+		if (bestEvilPoint >= 25 && !achHard25)
+		{
+			Social.ReportProgress("ACHIEVEMENT_HARD_25_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achHard25 = true;
+				}
+			});
+		}
+		if (bestEvilPoint >= 35 && !achHard35)
+		{
+			Social.ReportProgress("ACHIEVEMENT_HARD_35_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achHard35 = true;
+				}
+			});
+		}
+		if (bestEvilPoint >= 50 && !achHard50)
+		{
+			Social.ReportProgress("ACHIEVEMENT_HARD_50_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achHard50 = true;
+				}
+			});
+		}
+		if (bestExpertPoint >= 15 && !achExpert15)
+		{
+			Social.ReportProgress("ACHIEVEMENT_EXPERT_15_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achExpert15 = true;
+				}
+			});
+		}
+		if (bestExpertPoint >= 25 && !achExpert25)
+		{
+			Social.ReportProgress("ACHIEVEMENT_EXPERT_25_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achExpert25 = true;
+				}
+			});
+		}
+		if (bestExpertPoint >= 35 && !achExpert35)
+		{
+			Social.ReportProgress("ACHIEVEMENT_EXPERT_35_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achExpert35 = true;
+				}
+			});
+		}
+		if (bestExpertPoint >= 50 && !achExpert50)
+		{
+			Social.ReportProgress("ACHIEVEMENT_EXPERT_50_ID", 100.0, delegate(bool success)
+			{
+				if (success)
+				{
+					achExpert50 = true;
+				}
+			});
+		}
+	}
+
+	public void showLeaderBoard_classic()
+	{
+		if (PlayGamesPlatform.Instance.localUser.authenticated)
+		{
+			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_CLASSIC_ID");
+			return;
+		}
+		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+		{
+			if (success)
+			{
+				PlayerPrefs.SetString("GPLoginChoice", "true");
+				showLeaderBoard_classic();
+			}
+		});
+	}
+
+	public void showLeaderBoard_timer()
+	{
+		if (PlayGamesPlatform.Instance.localUser.authenticated)
+		{
+			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_TIMER_ID");
+			return;
+		}
+		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+		{
+			if (success)
+			{
+				PlayerPrefs.SetString("GPLoginChoice", "true");
+				showLeaderBoard_timer();
+			}
+		});
+	}
+
+	public void showLeaderBoard_hard()
+	{
+		if (PlayGamesPlatform.Instance.localUser.authenticated)
+		{
+			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_HARD_ID");
+			return;
+		}
+		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+		{
+			if (success)
+			{
+				PlayerPrefs.SetString("GPLoginChoice", "true");
+				showLeaderBoard_hard();
+			}
+		});
+	}
+
+	public void showLeaderBoard_expert()
+	{
+		if (PlayGamesPlatform.Instance.localUser.authenticated)
+		{
+			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_EXPERT_ID");
+			return;
+		}
+		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
+		{
+			if (success)
+			{
+				PlayerPrefs.SetString("GPLoginChoice", "true");
+				showLeaderBoard_expert();
+			}
+		});
+	}
+}
