@@ -160,13 +160,13 @@ public class GPServices : MonoBehaviour
 		{
 			// Despite the best- names, these hold the current run's value and are overwritten each
 			// frame, not compared with earlier runs.
-			bestClassicPoint = Player.Instance.score;
+			bestClassicPoint = Classic.Player.Instance.score;
 		}
 		if (currentScene.Equals("Timer"))
 		{
 			// Survival time is the elapsed seconds, e.g. initialTime 60 and countDownTime 15 give
 			// 45.
-			bestTimerSec = ObstacleManager.Instance.initialTime - ObstacleManager.Instance.countDownTime;
+			bestTimerSec = Timer.ObstacleManager.Instance.initialTime - Timer.ObstacleManager.Instance.countDownTime;
 		}
 		if (currentScene.Equals("Evil"))
 		{

@@ -1,3 +1,4 @@
+using Com.Google.Android.Gms.Games.Stats;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.Native.PInvoke;
 using System;

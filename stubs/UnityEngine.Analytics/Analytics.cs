@@ -1,0 +1,15 @@
+// Stand-in for Unity Analytics: each custom event is printed with its parameters.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.Analytics
+{
+    public static class Analytics
+    {
+        public static void CustomEvent(string customEventName) => Console.WriteLine("Analytics: " + customEventName);
+
+        public static void CustomEvent(string customEventName, IDictionary<string, object> eventData) =>
+            Console.WriteLine("Analytics: " + customEventName + " " + string.Join(", ", eventData.Select(pair => pair.Key + "=" + pair.Value)));
+    }
+}
