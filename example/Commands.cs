@@ -20,11 +20,11 @@ namespace Example
                     return true;
                 case "tap":
                     Tap(words[1]);
-                    Host.Frame();
+                    Step();
                     return true;
                 case "click":
                     Host.Objects.First(gameObject => gameObject.name == words[1]).GetComponent<Button>().onClick.Invoke();
-                    Host.Frame();
+                    Step();
                     return true;
                 case "hold":
                     Host.Touch = true;
@@ -60,6 +60,15 @@ namespace Example
             Component component = Host.Objects.SelectMany(gameObject => gameObject.GetComponents<Component>())
                 .First(candidate => candidate.GetType().Name == typeName || candidate.GetType().FullName == typeName);
             component.GetType().GetMethod(parts.Last(), BindingFlags.Instance | BindingFlags.Public).Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
+        }
+
+        /// <summary>One frame, and one more when it loaded a scene, so that the scene's Starts run.</summary>
+        static void Step()
+        {
+            if (Host.Frame())
+            {
+                Host.Frame();
+            }
         }
 
         static void Frames(string count)

@@ -181,7 +181,7 @@ public class GPServices : MonoBehaviour
 		if (bestClassicPoint >= 5 && !achClassic5)
 		{
 			// Progress 100.0 unlocks the achievement outright rather than partly.
-			Social.ReportProgress("ACHIEVEMENT_CLASSIC_5_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_5_points_scored__classic, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -191,7 +191,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestClassicPoint >= 10 && !achClassic10)
 		{
-			Social.ReportProgress("ACHIEVEMENT_CLASSIC_10_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_10_points_scored__classic, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -201,7 +201,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestClassicPoint >= 15 && !achClassic15)
 		{
-			Social.ReportProgress("ACHIEVEMENT_CLASSIC_15_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_15_points_scored__classic, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -211,7 +211,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestClassicPoint >= 25 && !achClassic25)
 		{
-			Social.ReportProgress("ACHIEVEMENT_CLASSIC_25_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_25_points_scored__classic, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -221,7 +221,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestClassicPoint >= 50 && !achClassic50)
 		{
-			Social.ReportProgress("ACHIEVEMENT_CLASSIC_50_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_50_points_scored__classic, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -231,7 +231,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestClassicPoint >= 75 && !achClassic75)
 		{
-			Social.ReportProgress("ACHIEVEMENT_CLASSIC_75_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_75_points_scored__classic, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -241,7 +241,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestClassicPoint >= 110 && !achClassic110)
 		{
-			Social.ReportProgress("ACHIEVEMENT_CLASSIC_110_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_110_points_scored__classic, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -251,7 +251,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestTimerSec >= 20f && !achTimer20)
 		{
-			Social.ReportProgress("ACHIEVEMENT_TIMER_20_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_20_sec_survived__timer, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -261,7 +261,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestTimerSec >= 30f && !achTimer30)
 		{
-			Social.ReportProgress("ACHIEVEMENT_TIMER_30_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_30_sec_survived__timer, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -271,7 +271,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestTimerSec >= 45f && !achTimer45)
 		{
-			Social.ReportProgress("ACHIEVEMENT_TIMER_45_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_45_sec_survived__timer, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -283,7 +283,7 @@ public class GPServices : MonoBehaviour
 		// show a full 60 elapsed.
 		if (bestTimerSec >= 59f && !achTimer60)
 		{
-			Social.ReportProgress("ACHIEVEMENT_TIMER_60_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_60_sec_survived__timer, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -294,7 +294,7 @@ public class GPServices : MonoBehaviour
 		// The Evil mode's score feeds the HARD achievements and leaderboard.
 		if (bestEvilPoint >= 15 && !achHard15)
 		{
-			Social.ReportProgress("ACHIEVEMENT_HARD_15_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_15_points_scored__hard, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -304,7 +304,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestEvilPoint >= 25 && !achHard25)
 		{
-			Social.ReportProgress("ACHIEVEMENT_HARD_25_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_25_points_scored__hard, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -314,7 +314,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestEvilPoint >= 35 && !achHard35)
 		{
-			Social.ReportProgress("ACHIEVEMENT_HARD_35_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_35_points_scored__hard, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -324,7 +324,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestEvilPoint >= 50 && !achHard50)
 		{
-			Social.ReportProgress("ACHIEVEMENT_HARD_50_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_50_points_scored__hard, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -334,7 +334,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestExpertPoint >= 15 && !achExpert15)
 		{
-			Social.ReportProgress("ACHIEVEMENT_EXPERT_15_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_15_points_scored__expert, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -344,7 +344,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestExpertPoint >= 25 && !achExpert25)
 		{
-			Social.ReportProgress("ACHIEVEMENT_EXPERT_25_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_25_points_scored__expert, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -354,7 +354,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestExpertPoint >= 35 && !achExpert35)
 		{
-			Social.ReportProgress("ACHIEVEMENT_EXPERT_35_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_35_points_scored__expert, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -364,7 +364,7 @@ public class GPServices : MonoBehaviour
 		}
 		if (bestExpertPoint >= 50 && !achExpert50)
 		{
-			Social.ReportProgress("ACHIEVEMENT_EXPERT_50_ID", 100.0, delegate(bool success)
+			Social.ReportProgress(GPGSIds.achievement_50_points_scored__expert, 100.0, delegate(bool success)
 			{
 				if (success)
 				{
@@ -378,7 +378,7 @@ public class GPServices : MonoBehaviour
 	{
 		if (PlayGamesPlatform.Instance.localUser.authenticated)
 		{
-			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_CLASSIC_ID");
+			PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_classic);
 			return;
 		}
 		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
@@ -395,7 +395,7 @@ public class GPServices : MonoBehaviour
 	{
 		if (PlayGamesPlatform.Instance.localUser.authenticated)
 		{
-			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_TIMER_ID");
+			PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_timer);
 			return;
 		}
 		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
@@ -412,7 +412,7 @@ public class GPServices : MonoBehaviour
 	{
 		if (PlayGamesPlatform.Instance.localUser.authenticated)
 		{
-			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_HARD_ID");
+			PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_hard);
 			return;
 		}
 		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)
@@ -429,7 +429,7 @@ public class GPServices : MonoBehaviour
 	{
 		if (PlayGamesPlatform.Instance.localUser.authenticated)
 		{
-			PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_EXPERT_ID");
+			PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_expert);
 			return;
 		}
 		PlayGamesPlatform.Instance.localUser.Authenticate(delegate(bool success)

@@ -79,7 +79,7 @@ namespace Classic
                 SoundManager.Instance.gameEndSound();
 
                 //users leaderboard score is increased here
-                GPServices.Instance.sendScore(score, "YOUR_CLASSIC_LEADERBOARD_ID");
+                GPServices.Instance.sendScore(score, GPGSIds.leaderboard_classic);
 
                 // The order matters here. The score goes to the leaderboard and the best score is
                 // saved before time is frozen.

@@ -77,7 +77,7 @@ namespace Evil
                 SoundManager.Instance.gameEndSound();
 
                 //users leaderboard score is increased here
-                GPServices.Instance.sendScore(score, "YOUR_EVIL_LEADERBOARD_ID");
+                GPServices.Instance.sendScore(score, GPGSIds.leaderboard_hard);
 
                 //set Game Over screen
                 gameOverScreen(true);

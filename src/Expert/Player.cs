@@ -78,7 +78,7 @@ namespace Expert
                 SoundManager.Instance.gameEndSound();
 
                 //users leaderboard score is increased here
-                GPServices.Instance.sendScore(score, "YOUR_EXPERT_LEADERBOARD_ID");
+                GPServices.Instance.sendScore(score, GPGSIds.leaderboard_expert);
 
                 //set Game Over screen
                 gameOverScreen(true);

@@ -77,7 +77,7 @@ namespace Timer
                 SoundManager.Instance.gameEndSound();
 
                 //users leaderboard score is increased here
-                GPServices.Instance.sendScore(score, "YOUR_TIMER_LEADERBOARD_ID");
+                GPServices.Instance.sendScore(score, GPGSIds.leaderboard_timer);
 
                 //set Game Over screen
                 gameOverScreen(true);

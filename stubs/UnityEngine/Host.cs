@@ -114,8 +114,8 @@ namespace UnityEngine
 
         public static void LoadNow(int index) => LoadNow(sceneNames[index]);
 
-        /// <summary>Runs one frame.</summary>
-        public static void Frame()
+        /// <summary>Runs one frame; true when it ended with a scene load.</summary>
+        public static bool Frame()
         {
             frame++;
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
@@ -141,7 +141,7 @@ namespace UnityEngine
                 if (coroutine.frame < frame && coroutines.Contains(coroutine))
                 {
                     coroutine.wait -= Time.deltaTime;
-                    if (coroutine.wait <= 1e-4f)
+                    if (coroutine.wait <= 1e-6)
                     {
                         Advance(coroutine);
                     }
@@ -154,12 +154,14 @@ namespace UnityEngine
                 answer();
             }
             DestroyDoomed();
-            if (pendingScene != null)
+            if (pendingScene == null)
             {
-                string scene = pendingScene;
-                pendingScene = null;
-                LoadNow(scene);
+                return false;
             }
+            string scene = pendingScene;
+            pendingScene = null;
+            LoadNow(scene);
+            return true;
         }
 
         /// <summary>An answer that a service stand-in gives at the end of the frame.</summary>

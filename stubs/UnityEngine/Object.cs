@@ -151,7 +151,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal int frame;
-        internal float wait;
+        internal double wait;
     }
 
     public sealed class WaitForSeconds
