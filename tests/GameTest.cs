@@ -27,14 +27,16 @@ namespace Tests
         }
 
         /// <summary>A new launch: the game's static state is as a new process has it.</summary>
-        protected void Launch()
+        protected string Launch()
         {
+            int from = output.GetStringBuilder().Length;
             LocalizationText.SetLanguage("English");
             foreach (string field in new[] { "m_StoreController", "m_StoreExtensionProvider" })
             {
                 typeof(Purchaser).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
             Scenes.Launch(prefsFile);
+            return output.ToString().Substring(from);
         }
 
         /// <summary>Runs example commands and returns what they printed.</summary>
