@@ -31,12 +31,18 @@ namespace Tests
         {
             int from = output.GetStringBuilder().Length;
             LocalizationText.SetLanguage("English");
+            ForgetStore();
+            Scenes.Launch(prefsFile);
+            return output.ToString().Substring(from);
+        }
+
+        /// <summary>Drops Purchaser's static store connection, which outlives a scene but not a process.</summary>
+        protected static void ForgetStore()
+        {
             foreach (string field in new[] { "m_StoreController", "m_StoreExtensionProvider" })
             {
                 typeof(Purchaser).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
-            Scenes.Launch(prefsFile);
-            return output.ToString().Substring(from);
         }
 
         /// <summary>Runs example commands and returns what they printed.</summary>
