@@ -32,6 +32,7 @@ namespace Tests
             int from = output.GetStringBuilder().Length;
             LocalizationText.SetLanguage("English");
             ForgetStore();
+            UnityEngine.Random.InitState(7);
             Scenes.Launch(prefsFile);
             return output.ToString().Substring(from);
         }
