@@ -30,8 +30,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type;
-        public double Amount;
     }
 
     public class BannerView
@@ -99,7 +97,7 @@ namespace GoogleMobileAds.Api
             {
                 loaded = false;
                 Console.WriteLine("Rewarded video " + adUnitId + ": shown");
-                OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+                OnAdRewarded?.Invoke(this, new Reward());
             }
         }
     }

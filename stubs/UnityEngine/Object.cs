@@ -131,11 +131,7 @@ namespace UnityEngine
         static float Turn(float angle) => (angle % 360f + 360f) % 360f;
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
 
