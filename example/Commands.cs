@@ -99,6 +99,10 @@ namespace Example
                 {
                     line += " velocity " + body.velocity;
                 }
+                if (gameObject.transform.eulerAngles.magnitude > 0f)
+                {
+                    line += " rotation " + gameObject.transform.eulerAngles.z.ToString("F1", CultureInfo.InvariantCulture);
+                }
                 Console.WriteLine(line);
             }
             Console.WriteLine("time scale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));

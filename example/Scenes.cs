@@ -89,10 +89,10 @@ namespace Example
         static void Mode(string mode)
         {
             GameObject board = Make("Board", 0, 0, null);
-            GameObject top = Make("TopWall", 0, 500, board, "Wall");
-            GameObject bottom = Make("BottomWall", 0, -500, board, "Wall");
-            GameObject left = Make("LeftWall", -300, 0, board, "Wall");
-            GameObject right = Make("RightWall", 300, 0, board, "Wall");
+            GameObject top = Wall(Make("TopWall", 0, 500, board, "Wall"), 620, 20);
+            GameObject bottom = Wall(Make("BottomWall", 0, -500, board, "Wall"), 620, 20);
+            GameObject left = Wall(Make("LeftWall", -300, 0, board, "Wall"), 20, 1020);
+            GameObject right = Wall(Make("RightWall", 300, 0, board, "Wall"), 20, 1020);
             GameObject ball = Circle(Make("Ball", 0, 0, board, "Player"), 25);
             dynamic player = Add(ball, mode + ".Player");
             Circle(Make("Star", 100, 0, board, "Star"), 20);
@@ -210,6 +210,12 @@ namespace Example
         static GameObject Circle(GameObject gameObject, float radius)
         {
             gameObject.AddComponent<CircleCollider2D>().radius = radius;
+            return gameObject;
+        }
+
+        static GameObject Wall(GameObject gameObject, float width, float height)
+        {
+            gameObject.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
             return gameObject;
         }
 

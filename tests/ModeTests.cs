@@ -33,8 +33,8 @@ namespace Tests
             Assert.Equal(60f, Position("Ball").x);
             for (int i = 1; i <= 4; i++)
             {
-                Assert.Equal(vx, Velocity("Obstacle" + i).x, 2);
-                Assert.Equal(vy, Velocity("Obstacle" + i).y, 2);
+                Assert.Equal(vx, System.Math.Abs(Velocity("Obstacle" + i).x), 2);
+                Assert.Equal(vy, System.Math.Abs(Velocity("Obstacle" + i).y), 2);
             }
             if (mode == "Evil")
             {
@@ -91,6 +91,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ObstaclesBounceOffTheWallsUntilOneHitsTheBall()
+        {
+            Run("tap SceneLoader.gameType_Classic");
+            Assert.Equal(1, Count(Run("hold 0 10 60", "hold 0 1 10"), "Collided with wall"));
+            Assert.Equal(new Vector3(0f, 475f), Position("Ball"));
+
+            Run("wait 150");
+            Assert.Equal(1f, Time.timeScale);
+            for (int i = 1; i <= 4; i++)
+            {
+                Assert.InRange(Position("Obstacle" + i).x, -300f, 300f);
+                Assert.InRange(Position("Obstacle" + i).y, -500f, 500f);
+            }
+            Assert.Contains(new[] { 1, 2, 3, 4 }, i => Velocity("Obstacle" + i).x < 0f || Velocity("Obstacle" + i).y < 0f);
+
+            Assert.Contains("Collided with Obstacle", Run("wait 300"));
+            Assert.True(Named("GameOverPanel").activeSelf);
+            Assert.Equal("BEST : 0", TextOf("GameOverBest"));
+            Assert.Contains("Play Games leaderboard LEADERBOARD_ID_CLASSIC: 0", Run("tap Manager.gameLeaderboard"));
+        }
+
+        [Fact]
         public void OnlyAHigherScoreReplacesTheBest()
         {
             PlayerPrefs.SetInt("ClassicBestScore", 3);
@@ -115,8 +137,9 @@ namespace Tests
             Assert.Equal("60", TextOf("TimerText"));
             Run("wait 30");
             Assert.Equal("60", TextOf("TimerText"));
-            // The ball moves left, off every obstacle's path; the first move starts the clock.
-            Run("hold -20 0 10", "wait 2421");
+            // The ball moves to the top left corner, which no bouncing obstacle reaches; the first
+            // move starts the clock.
+            Run("hold -27 47 10", "wait 2421");
             Image radial = Named("TimerRadial").GetComponent<Image>();
             Assert.Equal("19", TextOf("TimerText"));
             Assert.Equal(19.5f / 60f, radial.fillAmount, 0.01f);

@@ -1,5 +1,5 @@
 // Stand-in for Unity's built-in components that the game uses: the 2D physics parts
-// (CircleCollider2D, Rigidbody2D, Collision2D) and AudioSource, which prints what it plays.
+// (CircleCollider2D, BoxCollider2D, Rigidbody2D, Collision2D) and AudioSource, which prints what it plays.
 using System;
 
 namespace UnityEngine
@@ -9,6 +9,11 @@ namespace UnityEngine
         public float radius = 0.5f;
 
         public Bounds bounds => new Bounds { extents = new Vector3(radius, radius, 0f) };
+    }
+
+    public class BoxCollider2D : Component
+    {
+        public Vector2 size = new Vector2(1f, 1f);
     }
 
     public class Rigidbody2D : Component

@@ -21,7 +21,7 @@ namespace UnityEngine
         static readonly List<Action> answers = new List<Action>();
         static readonly List<string> sceneNames = new List<string>();
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
-        static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
+        static HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
         static List<MonoBehaviour> awaiting;
         static string pendingScene;
         static int frame;
@@ -244,8 +244,17 @@ namespace UnityEngine
                 }
             }
             List<CircleCollider2D> circles = live.Select(gameObject => gameObject.GetComponent<CircleCollider2D>()).Where(circle => circle != null).ToList();
-            var now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
-            var entered = new List<(CircleCollider2D, CircleCollider2D)>();
+            List<BoxCollider2D> boxes = live.Select(gameObject => gameObject.GetComponent<BoxCollider2D>()).Where(box => box != null).ToList();
+            var now = new HashSet<(Component, Component)>();
+            var entered = new List<(Component, Component)>();
+            void Touching(Component first, Component second)
+            {
+                now.Add((first, second));
+                if (!touching.Contains((first, second)))
+                {
+                    entered.Add((first, second));
+                }
+            }
             for (int i = 0; i < circles.Count; i++)
             {
                 for (int j = i + 1; j < circles.Count; j++)
@@ -253,20 +262,54 @@ namespace UnityEngine
                     Vector3 apart = circles[i].transform.position - circles[j].transform.position;
                     if (apart.magnitude < circles[i].radius + circles[j].radius)
                     {
-                        var pair = (circles[i], circles[j]);
-                        now.Add(pair);
-                        if (!touching.Contains(pair))
-                        {
-                            entered.Add(pair);
-                        }
+                        Touching(circles[i], circles[j]);
+                    }
+                }
+                foreach (BoxCollider2D box in boxes)
+                {
+                    if (Touches(circles[i], box))
+                    {
+                        Touching(circles[i], box);
+                        Bounce(circles[i], box);
                     }
                 }
             }
             touching = now;
-            foreach ((CircleCollider2D first, CircleCollider2D second) in entered)
+            foreach ((Component first, Component second) in entered)
             {
                 Collide(first.gameObject, second.gameObject);
                 Collide(second.gameObject, first.gameObject);
+            }
+        }
+
+        /// <summary>Whether the box's nearest point is closer to the circle's centre than its radius.</summary>
+        static bool Touches(CircleCollider2D circle, BoxCollider2D box)
+        {
+            Vector3 centre = circle.transform.position, middle = box.transform.position;
+            float x = Math.Clamp(centre.x, middle.x - box.size.x / 2f, middle.x + box.size.x / 2f);
+            float y = Math.Clamp(centre.y, middle.y - box.size.y / 2f, middle.y + box.size.y / 2f);
+            return (centre - new Vector3(x, y)).magnitude < circle.radius;
+        }
+
+        /// <summary>Reverses the velocity component that points into the box, across its thinner side.</summary>
+        static void Bounce(CircleCollider2D circle, BoxCollider2D box)
+        {
+            Rigidbody2D body = circle.GetComponent<Rigidbody2D>();
+            if (body == null)
+            {
+                return;
+            }
+            Vector3 toBox = box.transform.position - circle.transform.position;
+            if (box.size.x < box.size.y)
+            {
+                if (body.velocity.x * toBox.x > 0f)
+                {
+                    body.velocity.x = -body.velocity.x;
+                }
+            }
+            else if (body.velocity.y * toBox.y > 0f)
+            {
+                body.velocity.y = -body.velocity.y;
             }
         }
 
