@@ -57,6 +57,7 @@ public class SoundManager : MonoBehaviour {
         if (PlayerPrefs.GetString("sounds").Equals("ON")) {
             PlayerPrefs.SetString("sounds", "OFF");
             SoundImg.GetComponent<Image>().sprite = SoundOFF_Img;
+            backgroundMusic.GetComponent<AudioSource>().Pause();
         }
         else {
             PlayerPrefs.SetString("sounds", "ON");

@@ -35,6 +35,8 @@ public class crossAppPromotion : MonoBehaviour
             WWW jsonLoad = new WWW(JSONUrl);
             yield return jsonLoad;
             Analytics.CustomEvent ("jsonFileLoaded");
+            if (string.IsNullOrEmpty(jsonLoad.error))
+            {
                 JSON_string = System.Text.Encoding.UTF8.GetString(jsonLoad.bytes);
                 // Expected JSON: a "GameBundelIDs" array, a "Visibility" object mapping id to "ON"
                 // or another value, one image-name array per id, and "ImgDownloadLink" mapping
@@ -66,6 +68,8 @@ public class crossAppPromotion : MonoBehaviour
                     StartCoroutine(ShowPromoAds(notInstalledGames[UnityEngine.Random.Range(0, notInstalledGames.Count)]));
 
                 }
+            }
+            jsonLoad.Dispose();
 
         }
 
@@ -86,6 +90,7 @@ public class crossAppPromotion : MonoBehaviour
         Debug.Log("IMAGE LOADED");
 
         Texture2D texture = ImageLoad.texture;
+        ImageLoad.Dispose();
 
         // The rect covers the whole downloaded texture, and a 0.5,0.5 pivot centres the sprite.
         Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
@@ -142,8 +147,12 @@ public class crossAppPromotion : MonoBehaviour
 
 
         }
+        packageManager.Dispose();
+        ca.Dispose();
+        up.Dispose();
         if (launchIntent == null)
             return false;
+        launchIntent.Dispose();
         return true;
     }
     // Update is called once per frame

@@ -22,7 +22,7 @@ namespace Tests
         [Fact]
         public void SoundButtonTurnsSoundOffAndOn()
         {
-            Run("tap MenuManager.soundBtn");
+            Assert.Contains("Pause: BackgroundMusic", Run("tap MenuManager.soundBtn"));
             Assert.Equal("OFF", PlayerPrefs.GetString("sounds"));
             Assert.Equal("OFF", Named("SoundIcon").GetComponent<Image>().sprite.name);
             Assert.DoesNotContain("Play:", Run("tap MenuManager.gameMenuButtonSound"));

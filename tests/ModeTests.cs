@@ -153,6 +153,23 @@ namespace Tests
             Assert.True(Named("GameOverPanel").activeSelf);
             Assert.Equal(0f, Time.timeScale);
             Assert.Equal("0", TextOf("TimerText"));
+
+            // A continue after the time is up plays on with the clock stopped.
+            Assert.DoesNotContain("Pause: BackgroundMusic", Run("tap Manager.rewardedBtn", "wait 130"));
+            Assert.False(Named("GameOverPanel").activeSelf);
+            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal(0f, Named("TimerRadial").GetComponent<Image>().fillAmount, 0.001f);
+        }
+
+        [Fact]
+        public void TimerBallMovesOnFromWhereTheScenePlacesIt()
+        {
+            Host.LoadNow("Timer");
+            Named("Ball").transform.position = new Vector3(-100f, 200f);
+            Run("hold 0 0 1");
+            Assert.Equal(new Vector3(-100f, 200f), Position("Ball"));
+            Run("hold 5 0 1");
+            Assert.Equal(new Vector3(-95f, 200f), Position("Ball"));
         }
 
         [Fact]

@@ -21,6 +21,7 @@ namespace Classic {
             // Extents are half the collider's size in world units, so the ball's edge rather than
             // its centre stays inside the walls.
             playerExtents=player.GetComponent<CircleCollider2D>().bounds.extents;
+            playerPosition=player.transform.position;
             
             Debug.Log("topwall : "+topWall.transform.position);
             Debug.Log("bottomwall : "+bottomWall.transform.position);
@@ -35,8 +36,8 @@ namespace Classic {
         {
             if (Input.GetMouseButton(0) && canDetectTouch)
              {
-                // Axis input is added to the position saved at the end of the previous touch
-                // frame, not to the live transform.
+                // Axis input is added to the position saved at Start or at the end of the previous
+                // touch frame, not to the live transform.
                 playerNewPosX=playerPosition.x+CnControls.CnInputManager.GetAxis("Horizontal");
                 playerNewPosY=playerPosition.y+CnControls.CnInputManager.GetAxis("Vertical");
              // Each axis is checked on its own against walls inset by the extents, so the ball can

@@ -43,6 +43,7 @@ namespace Evil
             GPServices.Instance.currentScene = "Evil";
             // Read once at start. If the ball is rescaled later, the limits will not follow.
             playerExtents = player.GetComponent<CircleCollider2D>().bounds.extents;
+            playerPosition = player.transform.position;
 
             //for debugging
             Debug.Log("topwall : " + topWall.transform.position);

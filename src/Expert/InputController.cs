@@ -42,6 +42,7 @@ namespace Expert
             GPServices.Instance.currentScene = "Expert";
             // Read once at start. Rescaling the ball later will not change the limits.
             playerExtents = player.GetComponent<CircleCollider2D>().bounds.extents;
+            playerPosition = player.transform.position;
 
             //for debugging
             Debug.Log("topwall : " + topWall.transform.position);

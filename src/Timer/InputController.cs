@@ -43,6 +43,7 @@ namespace Timer
             // Records the current mode for GPServices.
             GPServices.Instance.currentScene = "Timer";
             playerExtents = player.GetComponent<CircleCollider2D>().bounds.extents;
+            playerPosition = player.transform.position;
 
             //for debugging
             Debug.Log("topwall : " + topWall.transform.position);

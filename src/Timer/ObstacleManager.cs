@@ -75,7 +75,7 @@ namespace Timer
                 SoundManager.Instance.gameBackgroundSound_Pause();
 
                 Player.Instance.gameOverScreen(true);
-                StopCoroutine(Timer());
+                yield break;
             }
 
             // The display turns red in the last quarter. With 60 seconds, that means under 15

@@ -1,11 +1,12 @@
 // Stand-in for the Android device behind Unity's AndroidJavaClass and AndroidJavaObject: the
 // current activity, its package manager, and a launch intent for each package that the host lists
-// as installed (null for the others).
+// as installed (null for the others). The stand-in holds no Java reference, so Dispose has nothing
+// to release.
 using System;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         readonly string className;
 
@@ -31,6 +32,10 @@ namespace UnityEngine
                 return Host.InstalledPackages.Contains((string)args[0]) ? (T)(object)new AndroidJavaObject("android.content.Intent") : default;
             }
             throw new InvalidOperationException("No method " + methodName + " in " + className);
+        }
+
+        public void Dispose()
+        {
         }
     }
 
