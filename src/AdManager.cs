@@ -43,11 +43,11 @@ public class AdManager : MonoBehaviour
 		{
 			// Instance is set in Start rather than Awake, so a duplicate created in the same frame
 			// before any Start runs would not see it.
-			UnityEngine.Object.DestroyImmediate(base.gameObject);
+			DestroyImmediate(gameObject);
 			return;
 		}
 		Instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		MobileAds.Initialize(appID);
 		interstitial = new InterstitialAd(intersistialId);
 		rewardBasedVideo = RewardBasedVideoAd.Instance;

@@ -76,11 +76,11 @@ public class GPServices : MonoBehaviour
 		// and later copies remove themselves.
 		if (Instance)
 		{
-			UnityEngine.Object.DestroyImmediate(base.gameObject);
+			DestroyImmediate(gameObject);
 			return;
 		}
 		Instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 		PlayGamesPlatform.Activate();
 		if (PlayerPrefs.GetString("GPLoginChoice").Equals("true"))
 		{
