@@ -47,13 +47,13 @@ public class GPServices : MonoBehaviour
 
 	private bool achExpert50;
 
-	private int bestClassicPoint;
+	private int classicScore;
 
-	private float bestTimerSec;
+	private float timerSeconds;
 
-	private int bestEvilPoint;
+	private int evilScore;
 
-	private int bestExpertPoint;
+	private int expertScore;
 
 	public int currentRank;
 
@@ -158,27 +158,27 @@ public class GPServices : MonoBehaviour
 		// that scene is active.
 		if (currentScene.Equals("Classic"))
 		{
-			// Despite the best- names, these hold the current run's value and are overwritten each
-			// frame, not compared with earlier runs.
-			bestClassicPoint = Classic.Player.Instance.score;
+			// These hold the current run's value and are overwritten each frame, not compared with
+			// earlier runs.
+			classicScore = Classic.Player.Instance.score;
 		}
 		if (currentScene.Equals("Timer"))
 		{
 			// Survival time is the elapsed seconds, e.g. initialTime 60 and countDownTime 15 give
 			// 45.
-			bestTimerSec = Timer.ObstacleManager.Instance.initialTime - Timer.ObstacleManager.Instance.countDownTime;
+			timerSeconds = Timer.ObstacleManager.Instance.initialTime - Timer.ObstacleManager.Instance.countDownTime;
 		}
 		if (currentScene.Equals("Evil"))
 		{
-			bestEvilPoint = Evil.Player.Instance.score;
+			evilScore = Evil.Player.Instance.score;
 		}
 		if (currentScene.Equals("Expert"))
 		{
-			bestExpertPoint = Expert.Player.Instance.score;
+			expertScore = Expert.Player.Instance.score;
 		}
 		// Flags turn true only in the callback, so until it arrives the same achievement is
 		// reported again every frame.
-		if (bestClassicPoint >= 5 && !achClassic5)
+		if (classicScore >= 5 && !achClassic5)
 		{
 			// Progress 100.0 unlocks the achievement outright rather than partly.
 			Social.ReportProgress(GPGSIds.achievement_5_points_scored__classic, 100.0, delegate(bool success)
@@ -189,7 +189,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestClassicPoint >= 10 && !achClassic10)
+		if (classicScore >= 10 && !achClassic10)
 		{
 			Social.ReportProgress(GPGSIds.achievement_10_points_scored__classic, 100.0, delegate(bool success)
 			{
@@ -199,7 +199,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestClassicPoint >= 15 && !achClassic15)
+		if (classicScore >= 15 && !achClassic15)
 		{
 			Social.ReportProgress(GPGSIds.achievement_15_points_scored__classic, 100.0, delegate(bool success)
 			{
@@ -209,7 +209,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestClassicPoint >= 25 && !achClassic25)
+		if (classicScore >= 25 && !achClassic25)
 		{
 			Social.ReportProgress(GPGSIds.achievement_25_points_scored__classic, 100.0, delegate(bool success)
 			{
@@ -219,7 +219,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestClassicPoint >= 50 && !achClassic50)
+		if (classicScore >= 50 && !achClassic50)
 		{
 			Social.ReportProgress(GPGSIds.achievement_50_points_scored__classic, 100.0, delegate(bool success)
 			{
@@ -229,7 +229,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestClassicPoint >= 75 && !achClassic75)
+		if (classicScore >= 75 && !achClassic75)
 		{
 			Social.ReportProgress(GPGSIds.achievement_75_points_scored__classic, 100.0, delegate(bool success)
 			{
@@ -239,7 +239,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestClassicPoint >= 110 && !achClassic110)
+		if (classicScore >= 110 && !achClassic110)
 		{
 			Social.ReportProgress(GPGSIds.achievement_110_points_scored__classic, 100.0, delegate(bool success)
 			{
@@ -249,7 +249,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestTimerSec >= 20f && !achTimer20)
+		if (timerSeconds >= 20f && !achTimer20)
 		{
 			Social.ReportProgress(GPGSIds.achievement_20_sec_survived__timer, 100.0, delegate(bool success)
 			{
@@ -259,7 +259,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestTimerSec >= 30f && !achTimer30)
+		if (timerSeconds >= 30f && !achTimer30)
 		{
 			Social.ReportProgress(GPGSIds.achievement_30_sec_survived__timer, 100.0, delegate(bool success)
 			{
@@ -269,7 +269,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestTimerSec >= 45f && !achTimer45)
+		if (timerSeconds >= 45f && !achTimer45)
 		{
 			Social.ReportProgress(GPGSIds.achievement_45_sec_survived__timer, 100.0, delegate(bool success)
 			{
@@ -281,7 +281,7 @@ public class GPServices : MonoBehaviour
 		}
 		// The 60 achievement fires at 59 seconds, likely because a countdown from 60 may never
 		// show a full 60 elapsed.
-		if (bestTimerSec >= 59f && !achTimer60)
+		if (timerSeconds >= 59f && !achTimer60)
 		{
 			Social.ReportProgress(GPGSIds.achievement_60_sec_survived__timer, 100.0, delegate(bool success)
 			{
@@ -292,7 +292,7 @@ public class GPServices : MonoBehaviour
 			});
 		}
 		// The Evil mode's score feeds the HARD achievements and leaderboard.
-		if (bestEvilPoint >= 15 && !achHard15)
+		if (evilScore >= 15 && !achHard15)
 		{
 			Social.ReportProgress(GPGSIds.achievement_15_points_scored__hard, 100.0, delegate(bool success)
 			{
@@ -302,7 +302,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestEvilPoint >= 25 && !achHard25)
+		if (evilScore >= 25 && !achHard25)
 		{
 			Social.ReportProgress(GPGSIds.achievement_25_points_scored__hard, 100.0, delegate(bool success)
 			{
@@ -312,7 +312,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestEvilPoint >= 35 && !achHard35)
+		if (evilScore >= 35 && !achHard35)
 		{
 			Social.ReportProgress(GPGSIds.achievement_35_points_scored__hard, 100.0, delegate(bool success)
 			{
@@ -322,7 +322,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestEvilPoint >= 50 && !achHard50)
+		if (evilScore >= 50 && !achHard50)
 		{
 			Social.ReportProgress(GPGSIds.achievement_50_points_scored__hard, 100.0, delegate(bool success)
 			{
@@ -332,7 +332,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestExpertPoint >= 15 && !achExpert15)
+		if (expertScore >= 15 && !achExpert15)
 		{
 			Social.ReportProgress(GPGSIds.achievement_15_points_scored__expert, 100.0, delegate(bool success)
 			{
@@ -342,7 +342,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestExpertPoint >= 25 && !achExpert25)
+		if (expertScore >= 25 && !achExpert25)
 		{
 			Social.ReportProgress(GPGSIds.achievement_25_points_scored__expert, 100.0, delegate(bool success)
 			{
@@ -352,7 +352,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestExpertPoint >= 35 && !achExpert35)
+		if (expertScore >= 35 && !achExpert35)
 		{
 			Social.ReportProgress(GPGSIds.achievement_35_points_scored__expert, 100.0, delegate(bool success)
 			{
@@ -362,7 +362,7 @@ public class GPServices : MonoBehaviour
 				}
 			});
 		}
-		if (bestExpertPoint >= 50 && !achExpert50)
+		if (expertScore >= 50 && !achExpert50)
 		{
 			Social.ReportProgress(GPGSIds.achievement_50_points_scored__expert, 100.0, delegate(bool success)
 			{
