@@ -78,8 +78,7 @@ namespace Classic {
         // [-270, 270].
         float x = Random.Range(leftWall.transform.position.x+30f, rightWall.transform.position.x-30f);
         float y = Random.Range(bottomWall.transform.position.y+30f, topWall.transform.position.y-30f);
-        Vector3 point = new Vector3(x,y, 0f);
-        return point;
+        return new Vector3(x,y, 0f);
     }
     }
 }

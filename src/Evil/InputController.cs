@@ -115,10 +115,9 @@ namespace Evil
             // The 30-unit margin keeps a new star off the walls. For example, walls at x=-500 and
             // 500 give a spawn range of -470 to 470. If the walls were less than 60 units apart,
             // the range would be inverted.
-            float randomXPosition = Random.Range((leftWall.transform.position.x + 30), (rightWall.transform.position.x - 30));
-            float randomYPosition = Random.Range((bottomWall.transform.position.y + 30), (topWall.transform.position.y - 30));
-            Vector3 newVector = new Vector3(randomXPosition, randomYPosition, 0);
-            return newVector;
+            float randomXPosition = Random.Range(leftWall.transform.position.x + 30, rightWall.transform.position.x - 30);
+            float randomYPosition = Random.Range(bottomWall.transform.position.y + 30, topWall.transform.position.y - 30);
+            return new Vector3(randomXPosition, randomYPosition, 0);
         }
     }
 }

@@ -34,9 +34,9 @@ namespace Expert
         {
             // At 70 degrees per second, each knob turns once in about 5.1 seconds. Scaling by
             // deltaTime means a timeScale of 0 stops the knobs too.
-            knob1.transform.Rotate(0, 0, (70) * Time.deltaTime);
+            knob1.transform.Rotate(0, 0, 70 * Time.deltaTime);
             // The two knobs spin in opposite directions at the same rate.
-            knob2.transform.Rotate(0, 0, -(70) * Time.deltaTime);
+            knob2.transform.Rotate(0, 0, -70 * Time.deltaTime);
 
         }
 

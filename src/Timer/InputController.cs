@@ -112,10 +112,9 @@ namespace Timer
         {
             // The 30-unit margin keeps stars off the walls. For example, walls at -400 and 400
             // give a range of -370 to 370.
-            float randomXPosition = Random.Range((leftWall.transform.position.x + 30), (rightWall.transform.position.x - 30));
-            float randomYPosition = Random.Range((bottomWall.transform.position.y + 30), (topWall.transform.position.y - 30));
-            Vector3 newVector = new Vector3(randomXPosition, randomYPosition, 0);
-            return newVector;
+            float randomXPosition = Random.Range(leftWall.transform.position.x + 30, rightWall.transform.position.x - 30);
+            float randomYPosition = Random.Range(bottomWall.transform.position.y + 30, topWall.transform.position.y - 30);
+            return new Vector3(randomXPosition, randomYPosition, 0);
         }
     }
 }
